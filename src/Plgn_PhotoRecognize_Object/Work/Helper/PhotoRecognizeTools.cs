@@ -130,16 +130,16 @@ namespace Plgn_PhotoRecognize_Object.Work.Helper {
 
         // uploads image converted for further recognition
         private static float[] GetImageData(string path) {
-            var image = Image.FromFile(path);
+            using var image = Image.FromFile(path);
             var maxSize = 150;
             var imageSize = image.Size;
             // Scale so the longer side becomes 150, e.g. 3000x2000 gives 0.05 and a 150x100 image.
             var koeff = (decimal)maxSize / (imageSize.Width > imageSize.Height ? imageSize.Width : imageSize.Height);
             var size = new Size((int)Math.Round(koeff * imageSize.Width), (int)Math.Round(koeff * imageSize.Height));
-            var resizedImage = ResizeImage(image, size.Width, size.Height);
+            using var resizedImage = ResizeImage(image, size.Width, size.Height);
             // The scaled image is centred on a black 150x150 square, so aspect ratio is kept; for
             // 150x100 the bands are 25 pixels above and below.
-            var newImage = new Bitmap(maxSize, maxSize);
+            using var newImage = new Bitmap(maxSize, maxSize);
             using (var graphics = Graphics.FromImage(newImage))
             using (var brush = new SolidBrush(Color.FromArgb(0, 0, 0))) {
                 graphics.FillRectangle(brush, 0, 0, maxSize, maxSize);
