@@ -96,10 +96,10 @@ namespace Plgn_PhotoRecognize_Object.Work.Helper {
             where TOutput : class, IOnnxOutput, new() {
             // Column names come from DisplayName on the model classes, so renaming ImageBytes or
             // Pediction, or dropping the attribute, fails here with a null reference.
-            var ImageBytes = new string[] { typeof(TInput).GetProperty("ImageBytes").GetCustomAttributes<DisplayNameAttribute>(false).FirstOrDefault().DisplayName };
-            var Pediction = new string[] { typeof(TOutput).GetProperty("Pediction").GetCustomAttributes<DisplayNameAttribute>(false).FirstOrDefault().DisplayName };
+            var inputColumnNames = new string[] { typeof(TInput).GetProperty("ImageBytes").GetCustomAttributes<DisplayNameAttribute>(false).FirstOrDefault().DisplayName };
+            var outputColumnNames = new string[] { typeof(TOutput).GetProperty("Pediction").GetCustomAttributes<DisplayNameAttribute>(false).FirstOrDefault().DisplayName };
             var pipeline = mlContext.Transforms
-                .ApplyOnnxModel(outputColumnNames: Pediction, inputColumnNames: ImageBytes, modelFile: GetAbsolutePath<TInput, TOutput>(modelName));
+                .ApplyOnnxModel(outputColumnNames: outputColumnNames, inputColumnNames: inputColumnNames, modelFile: GetAbsolutePath<TInput, TOutput>(modelName));
 
             // Create an empty DataView. We just need the schema to call Fit()
             var dataView = mlContext.Data.LoadFromEnumerable(new List<TInput>());
