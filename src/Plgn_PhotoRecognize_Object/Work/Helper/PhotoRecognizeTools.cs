@@ -105,8 +105,7 @@ namespace Plgn_PhotoRecognize_Object.Work.Helper {
             var dataView = mlContext.Data.LoadFromEnumerable(new List<TInput>());
             // Fit needs only the schema, so an empty view is enough; the model file is loaded at
             // this point.
-            var model = pipeline.Fit(dataView);
-            return model;
+            return pipeline.Fit(dataView);
         }
 
         // Gets onnx model
